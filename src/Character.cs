@@ -70,7 +70,7 @@ public class Character : MonoBehaviour
                 {
                     key.lastKeyDownTime = Time.time;
                 }
-                else if (Input.GetKeyUp(key.keyCode))
+                if (Input.GetKeyUp(key.keyCode))
                 {
                     // Zero marks a released key, so it never wins the latest-press comparison.
                     key.lastKeyDownTime = 0;
